@@ -1,0 +1,17 @@
+using UnityEngine;
+
+[System.Serializable]
+public enum hudButtons
+{
+	forward,
+	backward,
+	left,
+	right,
+	handbrake,
+	handbrake_tilt,
+	reset,
+	camera,
+	speedometer,
+	exit,
+	healthbar
+}

@@ -1,0 +1,51 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+[Serializable]
+public class js_tracker : MonoBehaviour
+{
+    [NonSerialized]
+    public static js_tracker Instance;
+    private GameObject bonusHandler;
+    public js_tracker() { }
+    public virtual void Awake()
+    {
+        // Keeps the first instance; later ones leave Instance pointing at the earlier object.
+        if (!Instance)
+            Instance = this;
+    }
+    public virtual void storeBonusHandler(GameObject bonusHandlerObject)
+    {
+        Debug.Log("Storing bonus handler!");
+        bonusHandler = bonusHandlerObject;
+    }
+    /// <summary>
+    /// Calls made before a handler is stored are silently dropped, and a handler without the method
+    /// is ignored.
+    /// </summary>
+    public virtual void recieveHealthData(float health)
+    {
+        if (bonusHandler != null)
+            bonusHandler.SendMessage("healthReceiver", health, SendMessageOptions.DontRequireReceiver);
+    }
+    public virtual void recieveStuntData(string recStuntName, float recStuntTime)
+    {
+        // The receiver gets name at index 0 and time at index 1 in a single array, because
+        // SendMessage carries only one argument.
+        UnityScript.Lang.Array dataTele = new UnityScript.Lang.Array();
+        dataTele.Add(recStuntName);
+        dataTele.Add(recStuntTime);
+        if (bonusHandler != null)
+            bonusHandler.SendMessage("stuntReceiver", dataTele, SendMessageOptions.DontRequireReceiver);
+    }
+    public virtual void recieveStuntData(string recStuntName)
+    {
+        UnityScript.Lang.Array dataTele = new UnityScript.Lang.Array();
+        dataTele.Add(recStuntName);
+        // Stunts reported without a time send 0 so the receiver always sees two entries.
+        dataTele.Add(0f);
+        if (bonusHandler != null)
+            bonusHandler.SendMessage("stuntReceiver", dataTele, SendMessageOptions.DontRequireReceiver);
+    }
+}
