@@ -128,7 +128,7 @@ public static GameManager Instance;
 	public List<GameObject> availableVehicles = new List<GameObject>(); 
 	private int _selectedVehicle;
 	public int selectedVehicle{get{return _selectedVehicle;}private set{_selectedVehicle = value;}}
-	private string _selectedColour;
+	private string _selectedColour = "red";
 	public string selectedColour{get{return _selectedColour;}private set{_selectedColour = value;}}
 	
 	//Enable/disable to show traffic
@@ -146,7 +146,7 @@ public static GameManager Instance;
 		if(!Instance)
 		{
 			Instance = this;//if not, set instance to this
-
+			DontDestroyOnLoad(gameObject);//keep it, and the car chosen, across level loads
 		}
 		else //if instance already exists then we already have a GameManager in scene
 		{
@@ -502,6 +502,7 @@ public void spawnVehicles()
 	//This is our debug function
 	public void Log (string output)
 	{
+		Debug.Log(output);
 	}
 	
 	public void setStringData(string prefString, string data)
