@@ -84,16 +84,22 @@ public static class Scenes
         return choose;
     }
 
-    /// <summary>The race, main_game2: five spawn points, the driving buttons and the spawner.</summary>
-    public static void Race()
+    /// <summary>The driving buttons of the race HUD.</summary>
+    public static void Hud()
     {
-        for (int i = 1; i <= 5; i++)
-            new GameObject("spawn" + i).transform.position = new Vector3(100 * i, 2, -50 * i);
         Button("left", 0.02f, 0.05f);
         Button("right", 0.17f, 0.05f);
         Button("reverse", 0.55f, 0.05f);
         Button("brake", 0.7f, 0.05f);
         Button("gas", 0.85f, 0.05f);
+    }
+
+    /// <summary>The race, main_game2: five spawn points, the driving buttons and the spawner.</summary>
+    public static void Race()
+    {
+        for (int i = 1; i <= 5; i++)
+            new GameObject("spawn" + i).transform.position = new Vector3(100 * i, 2, -50 * i);
+        Hud();
         Make<VehicleSpawner>("VehicleSpawner");
     }
 }
