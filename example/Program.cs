@@ -6,7 +6,7 @@ using UnityEngine;
 Screen.width = 800;
 Screen.height = 480;
 Application.identifier = "com.example.policecar";
-ChooseCar choose = Scenes.Garage();
+Scenes.Garage();
 Engine.Frame(0.02f);
 Engine.Touch(650, 98, TouchPhase.Began);
 for (int i = 0; i < 100 && Application.loadedLevelName != "main_game2"; i++) Engine.Frame(0.02f);
