@@ -115,6 +115,12 @@ public class GameManagerTests
         manager.exitVehicleSelect();
         Assert.Equal(2, PlayerPrefs.GetInt("selectedVehicle"));
         Assert.False(Shown("VehicleSel_Prefab"));
+
+        manager.availableVehicles.RemoveAt(1);
+        manager.removeAllPrefabs();
+        manager.StartCoroutine(manager.loadingCompleteDialogs("TheCity"));
+        Assert.False(Shown("VehicleSel_Prefab"));
+        Assert.True(Shown("Controls_Prefab"));
     }
 
     [Fact]

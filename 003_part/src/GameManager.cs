@@ -954,10 +954,12 @@ public void spawnVehicles()
 			if (this.enableVehicleSelect)
 			{
 				
-				// A single available vehicle skips the selection screen but also never calls
-				// exitVehicleSelect, so the controls screen is not shown.
+				// A single available vehicle skips the selection screen and goes straight to the
+				// controls screen.
 				if (availableVehicles.Count > 1)
 					displayPrefab(VehicleSel_Prefab);
+				else
+					exitVehicleSelect ();
 				
 			}
 			else
