@@ -59,6 +59,7 @@ public class ChooseCar : MonoBehaviour
     public GUIText starnow1;
     public int needelse;
     public GUITexture butstart;
+    private bool raceLoading;
 
     /// <summary>
     /// Writes the unlock flags to PlayerPrefs under b2..b6. Update overwrites these flags every
@@ -224,7 +225,8 @@ public class ChooseCar : MonoBehaviour
 
                 if (butstart.guiTexture.HitTest(Input.GetTouch(i).position))
                 {
-                    if (Input.GetTouch(i).phase == TouchPhase.Began)
+                    // Once the race is loading, further taps neither reload nor change the car.
+                    if (Input.GetTouch(i).phase == TouchPhase.Began && !raceLoading)
                     {
                         // Car 1 needs no unlock check.
                         if (carval == 1)
@@ -495,6 +497,7 @@ public class ChooseCar : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator loadz()
     {
+        raceLoading = true;
         clicks();
         csScript.isMenu = false;
         Instantiate(loading);
