@@ -13,6 +13,7 @@ public class startdeactive : MonoBehaviour
 	public GameObject loading = null;
 	public GameObject UiRoot = null;
 	public GameObject GuiRoot = null;
+	private bool levelLoading = false;
 	
 	/// <summary>
 	/// These flags are checked in order; ismesenge waits 3.5 seconds before the later checks run.
@@ -54,7 +55,8 @@ public class startdeactive : MonoBehaviour
 				// Reacts only at the start of a touch on this texture, so one press starts one
 				// action.
 				if ((guiTexture as GUITexture).HitTest(Input.GetTouch(i).position)) {
-					if (Input.GetTouch(i).phase == TouchPhase.Began) {
+					// Once a level is loading, further taps start no second load.
+					if (Input.GetTouch(i).phase == TouchPhase.Began && !levelLoading) {
 						
 						// Restores both roots hidden by the message and removes the cloned menu;
 						// both must have been found in Start.
@@ -80,6 +82,7 @@ public class startdeactive : MonoBehaviour
 
 	public IEnumerator starts ()
 	{
+		levelLoading = true;
 		// The loading object shows for 0.8 seconds before the scene change.
 		Instantiate(loading);
 		yield return new WaitForSeconds(0.8f);
@@ -88,6 +91,7 @@ public class startdeactive : MonoBehaviour
 	
 	public IEnumerator startsz ()
 	{
+		levelLoading = true;
 		UiRoot.active = false;
 		Instantiate(loading);
 		yield return new WaitForSeconds(0.8f);
@@ -96,6 +100,7 @@ public class startdeactive : MonoBehaviour
 	
 	public IEnumerator startsz2 ()
 	{
+		levelLoading = true;
 		UiRoot.active = false;
 		Instantiate(loading);
 		yield return new WaitForSeconds(0.8f);
@@ -107,6 +112,7 @@ public class startdeactive : MonoBehaviour
 	/// </summary>
 	public IEnumerator specstart ()
 	{
+		levelLoading = true;
 		UiRoot.active = false;
 		GuiRoot.active = false;
 		Instantiate(loading);
