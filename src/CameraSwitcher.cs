@@ -34,9 +34,9 @@ public class CameraSwitcher : MonoBehaviour
             // Only viewpoint index 1 uses the smooth-follow component, so it is switched on here
             // and off for every other start index.
             if (curCamID == 1)
-                ((CamSmoothFollow)GetComponent(typeof(CamSmoothFollow))).enabled = true;
+                GetComponent<CamSmoothFollow>().enabled = true;
             else
-                ((CamSmoothFollow)GetComponent(typeof(CamSmoothFollow))).enabled = false;
+                GetComponent<CamSmoothFollow>().enabled = false;
         }
     }
     public virtual void CameraSwitch()
@@ -58,10 +58,10 @@ public class CameraSwitcher : MonoBehaviour
         {
             camera.near = 0.2f;
             camera.far = 900f;
-            ((CamSmoothFollow)GetComponent(typeof(CamSmoothFollow))).enabled = true;
+            GetComponent<CamSmoothFollow>().enabled = true;
         }
         else
-            ((CamSmoothFollow)GetComponent(typeof(CamSmoothFollow))).enabled = false;
+            GetComponent<CamSmoothFollow>().enabled = false;
     }
     public virtual void Update()
     {

@@ -100,7 +100,7 @@ public class ChooseCar : MonoBehaviour
         stringbuy = " more stars ! ";
         // Needs a scene object named "Manager" with a GameManager. Without it, the null result
         // throws here.
-        csScript = (GameManager)GameObject.Find("Manager").GetComponent(typeof(GameManager));
+        csScript = GameObject.Find("Manager").GetComponent<GameManager>();
         loaddat();
         // Stars must be loaded before the first Update reads stars.now.
         stars.loadstars();

@@ -583,7 +583,7 @@ public void spawnVehicles()
 	
 	public void displayPrefab(GameObject prefab)
 	{
-		GameObject go = Instantiate(prefab) as GameObject;
+		GameObject go = Instantiate(prefab);
 		// Reset scale to 1 so the UI prefab is not shrunk or stretched by any scale stored on the
 		// prefab.
 		go.transform.localScale = new Vector3(1,1,1);

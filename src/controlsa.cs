@@ -23,7 +23,7 @@ public class controlsa : MonoBehaviour
 				
 				// Only a touch that starts on this texture advances the mode, so a held finger
 				// counts once.
-				if ((guiTexture as GUITexture).HitTest(Input.GetTouch(i).position)) {
+				if (guiTexture.HitTest(Input.GetTouch(i).position)) {
 					if (Input.GetTouch(i).phase == TouchPhase.Began) {
 						ControlMode++;
 					}

@@ -87,7 +87,7 @@ public class policeSirens : MonoBehaviour {
 				SirenTimer[A].enabled = true;
 				// Siren A starts A / 1.75 seconds out, so with three sirens they fire at 0, about
 				// 0.57 and about 1.14 seconds, taking turns.
-				SirenTimer[A].timer = (float)A / 1.75f;
+				SirenTimer[A].timer = A / 1.75f;
 			}
 		}
     }

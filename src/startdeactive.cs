@@ -54,7 +54,7 @@ public class startdeactive : MonoBehaviour
 			for (var i = 0; i < Input.touchCount; i++) {
 				// Reacts only at the start of a touch on this texture, so one press starts one
 				// action.
-				if ((guiTexture as GUITexture).HitTest(Input.GetTouch(i).position)) {
+				if (guiTexture.HitTest(Input.GetTouch(i).position)) {
 					// Once a level is loading, further taps start no second load.
 					if (Input.GetTouch(i).phase == TouchPhase.Began && !levelLoading) {
 						

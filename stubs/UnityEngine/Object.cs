@@ -104,11 +104,6 @@ namespace UnityEngine
             return components.OfType<T>().FirstOrDefault();
         }
 
-        public Component GetComponent(Type type)
-        {
-            return components.Find(type.IsInstanceOfType);
-        }
-
         public Component AddComponent(Type type)
         {
             Component component = (Component)Activator.CreateInstance(type, true);
@@ -143,8 +138,6 @@ namespace UnityEngine
         public Transform transform { get { return gameObject.transform; } }
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-
-        public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 
         public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
 
