@@ -96,7 +96,6 @@ public class ChooseCar : MonoBehaviour
     {
         // In test mode the menu is skipped: seltestcar is passed straight to the GameManager and
         // the race loads at once.
-        bool reallyTrue = true;
         stringbuy = " more stars ! ";
         // Needs a scene object named "Manager" with a GameManager. Without it, the null result
         // throws here.
@@ -106,7 +105,7 @@ public class ChooseCar : MonoBehaviour
         stars.loadstars();
         // Every visit starts on car 1, which is always unlocked.
         carval = 1;
-        if (test == reallyTrue)
+        if (test)
         {
             csScript.selectcar = seltestcar;
             StartCoroutine(loadz());

@@ -13,22 +13,15 @@ public class scalg : MonoBehaviour
 	{
 		Vector3 scale = transform.localScale;
 		// Sets x and y scale to the same value while leaving z as it was.
-		float score = 0.003611111f;
-		scale.x = score;
+		scale.x = 0.003611111f;
+		scale.y = 0.003611111f;
 		transform.localScale = scale;
-		
-		Vector3 scale2 = transform.localScale;
-		float score2 = 0.003611111f;
-		scale2.y = score2;
-		transform.localScale = scale2;
 		
 	}
 
 	public void Update ()
 	{
 		// Runs every frame, so the HUD follows a steering switch without further calls.
-		var ben = true;
-		
 		// Touch steering shows the three touch control groups and hides the tilt HUD.
 		if (CarMain.accelerometerControls == false) {
 			AccelHudRoot.active = true;
@@ -39,7 +32,7 @@ public class scalg : MonoBehaviour
 		
 		// Tilt steering shows only TouchHudAlt; all four references must be assigned or this
 		// throws.
-		if (CarMain.accelerometerControls == ben) {
+		if (CarMain.accelerometerControls) {
 			AccelHudRoot.active = false;
 			AccelHudLeft.active = false;
 			TouchHudRoot.active = false;

@@ -8,8 +8,7 @@ public class starPack : MonoBehaviour
 		
 	public void Update ()
 	{
-		var ben = true;
-		if (visible == ben) {
+		if (visible) {
 			// Spins about the local z axis at 75 degrees per second, independent of frame rate.
 			transform.Rotate(Vector3.forward * Time.deltaTime * 75);
 		}

@@ -20,12 +20,11 @@ public class startdeactive : MonoBehaviour
 	/// </summary>
 	public IEnumerator Start ()
 	{
-		var bon = true;
-		if (specstartz == bon) {
+		if (specstartz) {
 			GuiRoot = GameObject.Find("GUI");
 			UiRoot = GameObject.Find("UI Root");
 		}
-		if (ismesenge == bon) {
+		if (ismesenge) {
 			UiRoot = GameObject.Find("UI Root");
 			GuiRoot = GameObject.Find("GUI");
 			// Hides the GUI for 3.5 seconds, then restores both roots and removes this message
@@ -36,11 +35,11 @@ public class startdeactive : MonoBehaviour
 			UiRoot.active = true;
 			Destroy(gameObject, 0);
 		}
-		if (IsNoScreen == bon) {
+		if (IsNoScreen) {
 			UiRoot = GameObject.Find("UI Root");
 			GuiRoot = GameObject.Find("GUI");
 		}
-		if (isown == bon) {
+		if (isown) {
 			// Waits one short moment so the roots exist, then hides both.
 			yield return new WaitForSeconds(0.05f);
 			GameObject.Find("UI Root").SetActive(false);
