@@ -33,19 +33,19 @@ public class js_tracker : MonoBehaviour
     {
         // The receiver gets name at index 0 and time at index 1 in a single array, because
         // SendMessage carries only one argument.
-        UnityScript.Lang.Array dataTele = new UnityScript.Lang.Array();
-        dataTele.Add(recStuntName);
-        dataTele.Add(recStuntTime);
+        UnityScript.Lang.Array stuntData = new UnityScript.Lang.Array();
+        stuntData.Add(recStuntName);
+        stuntData.Add(recStuntTime);
         if (bonusHandler != null)
-            bonusHandler.SendMessage("stuntReceiver", dataTele, SendMessageOptions.DontRequireReceiver);
+            bonusHandler.SendMessage("stuntReceiver", stuntData, SendMessageOptions.DontRequireReceiver);
     }
     public virtual void recieveStuntData(string recStuntName)
     {
-        UnityScript.Lang.Array dataTele = new UnityScript.Lang.Array();
-        dataTele.Add(recStuntName);
+        UnityScript.Lang.Array stuntData = new UnityScript.Lang.Array();
+        stuntData.Add(recStuntName);
         // Stunts reported without a time send 0 so the receiver always sees two entries.
-        dataTele.Add(0f);
+        stuntData.Add(0f);
         if (bonusHandler != null)
-            bonusHandler.SendMessage("stuntReceiver", dataTele, SendMessageOptions.DontRequireReceiver);
+            bonusHandler.SendMessage("stuntReceiver", stuntData, SendMessageOptions.DontRequireReceiver);
     }
 }

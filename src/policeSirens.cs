@@ -106,9 +106,9 @@ public class policeSirens : MonoBehaviour {
 
     private void setLightState(bool state)
     {
-        foreach (LensFlare sx in Sirens)
+        foreach (LensFlare siren in Sirens)
         {
-            sx.enabled = state;
+            siren.enabled = state;
         }
     }
 
